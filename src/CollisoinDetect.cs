@@ -31,7 +31,7 @@ public class CollisoinDetect : MonoBehaviour
                 if (transform.name.Contains("2"))
                 {
                     
-                    StartCoroutine(StartShowingDescriptions());
+                    Gameplay_Script_Handler._instance.StartCoroutine(StartShowingDescriptions());
                     Gameplay_Script_Handler._instance.ItemsLevel2.SetActive(true);
 
                     this.gameObject.SetActive(false);

@@ -192,7 +192,6 @@ public class NeighbourAI : MonoBehaviour
 			WalkOrRun(true);
 		}
 
-		// showLevelFailed only waits, so this starts a new coroutine every frame while chasing.
 		if(isLevelFailWhenCaught && !isDied)
 		{
 			if (isStartTracking || isAlwaysTracking)
@@ -541,5 +540,6 @@ public class NeighbourAI : MonoBehaviour
 	IEnumerator showLevelFailed()
 	{
 		yield return new WaitForSeconds(0.5f);
+		Gameplay_Script_Handler._instance.level_fail_dailoug ();
 	}
 }

@@ -45,7 +45,7 @@ public class PickUpTools : MonoBehaviour {
         {
             if (transform.name.Equals("Wood"))
             {
-				StartCoroutine (StartShowingDescriptions ("Atleast i am lucky with this piece of wood !"));
+				Gameplay_Script_Handler._instance.StartCoroutine (StartShowingDescriptions ("Atleast i am lucky with this piece of wood !"));
 				Gameplay_Script_Handler._instance.RaftCharacterSleeping.SetActive(false);
 				Gameplay_Script_Handler._instance.RaftCharacterPadding.SetActive(true);
 				Gameplay_Script_Handler._instance.DestinationLevl1.SetActive(true);
