@@ -28,15 +28,22 @@ public class MenuTests : Play
         Assert.Contains("exit ad asked", Printed);
     }
 
+    int MenuAds { get { return Printed.Split("interstitial 1 asked").Length - 1; } }
+
     [Fact]
     public void MenuStartReadsTheSavedFlagsOnce()
     {
         PlayerPrefs.SetInt("RemoveAds", 1);
+        PlayerPrefs.SetString("Coming_From_GP", "Yes");
         Lines("click Play", "click Level1", "wait 0.1", "key Escape", "wait 1.2", "click Home", "wait 0.1");
         Assert.False(Active("RemoveAds"));
-        Assert.Equal(1, Printed.Split("interstitial 1 asked").Length - 1);
+        Assert.True(Active("LevelSelection"));
+        Assert.Equal("", PlayerPrefs.GetString("Coming_From_GP"));
+        Assert.Equal(1, MenuAds);
+        Lines("click Back");
+        Assert.Equal(2, MenuAds);
         Lines("click Play", "click Back");
-        Assert.Equal(1, Printed.Split("interstitial 1 asked").Length - 1);
+        Assert.Equal(2, MenuAds);
     }
 
     [Fact]

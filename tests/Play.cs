@@ -44,6 +44,8 @@ public abstract class Play : IDisposable
     /// <summary>From the menu into level n with n levels unlocked, through its story, OK and the buttons' delay.</summary>
     protected void StartLevel(int n)
     {
+        if (Engine.sceneIndex == 2)
+            Lines("key Escape", "wait 1.2", "click Home");
         PlayerPrefs.SetInt("unlockLevel", n);
         Lines("click Play", "click Level" + n, "wait 15.1", "click OK", "wait 2.1");
     }

@@ -37,37 +37,26 @@ namespace UnityEngine
     /// <summary>While enabled, walks its transform straight toward the destination, stopping at stoppingDistance.</summary>
     public class NavMeshAgent : Behaviour
     {
-        Vector3 target;
-        float remaining;
-
         public float speed { get; set; } = 3.5f;
         public float stoppingDistance { get; set; }
-        public float remainingDistance { get { return remaining; } }
-        public Vector3 destination
+        public Vector3 destination { get; set; }
+
+        /// <summary>The straight distance left; one that has stopped reads exactly stoppingDistance.</summary>
+        public float remainingDistance
         {
-            get { return target; }
-            set
+            get
             {
-                target = value;
-                remaining = Vector3.Distance(transform.position, value);
+                float d = Vector3.Distance(transform.position, destination);
+                return System.Math.Abs(d - stoppingDistance) < 0.001f ? stoppingDistance : d;
             }
         }
 
         void Update()
         {
-            Vector3 way = target - transform.position;
+            Vector3 way = destination - transform.position;
             float left = way.magnitude - stoppingDistance;
-            if (left <= 0f)
-                return;
-            float step = speed * Time.deltaTime;
-            if (step >= left)
-            {
-                transform.position += way * (left / way.magnitude);
-                remaining = stoppingDistance;
-                return;
-            }
-            transform.position += way * (step / way.magnitude);
-            remaining = Vector3.Distance(transform.position, target);
+            if (left > 0.001f)
+                transform.position += way * (System.Math.Min(left, speed * Time.deltaTime) / way.magnitude);
         }
     }
 

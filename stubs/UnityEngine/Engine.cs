@@ -169,19 +169,22 @@ namespace UnityEngine
             List<Behaviour> list = new List<Behaviour>();
             Behaviours(go, list);
             foreach (Behaviour b in list)
+                Wake(b);
+        }
+
+        internal static void Wake(Behaviour b)
+        {
+            if (building || b.destroyed || !b.gameObject.activeInHierarchy)
+                return;
+            if (!b.awoken)
             {
-                if (b.destroyed || !b.gameObject.activeInHierarchy)
-                    continue;
-                if (!b.awoken)
-                {
-                    b.awoken = true;
-                    Send(b, "Awake");
-                }
-                if (b.enabled && b.gameObject.activeInHierarchy)
-                    Send(b, "OnEnable");
-                if (!b.started)
-                    pendingStart.Add(b);
+                b.awoken = true;
+                Send(b, "Awake");
             }
+            if (b.enabled && b.gameObject.activeInHierarchy)
+                Send(b, "OnEnable");
+            if (!b.started)
+                pendingStart.Add(b);
         }
 
         /// <summary>A deactivated object's coroutines stop.</summary>

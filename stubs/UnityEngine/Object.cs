@@ -84,6 +84,7 @@ namespace UnityEngine
                 if (!typeof(Transform).IsAssignableFrom(t))
                     Attach((Component)Activator.CreateInstance(t));
             Engine.roots.Add(this);
+            Engine.Activated(this);
         }
 
         GameObject() { }
@@ -98,6 +99,8 @@ namespace UnityEngine
         {
             T c = new T();
             Attach(c);
+            if (c is Behaviour)
+                Engine.Wake((Behaviour)(Component)c);
             return c;
         }
 
