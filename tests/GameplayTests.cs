@@ -337,7 +337,7 @@ public class GameplayTests : Play
     }
 
     /// <summary>A neighbour beside the player, a target of the level handler, with its fist and the player's.</summary>
-    NeighbourAI Neighbour(bool failWhenCaught)
+    NeighbourAI Neighbour(bool failWhenCaught, bool armedPatrol = false)
     {
         GameObject handler = Obj("LevelHandler");
         handler.GetComponent<LevelHandler>().TotalTargets = handler.GetComponent<LevelHandler>().RemainingTargets = 1;
@@ -348,6 +348,11 @@ public class GameplayTests : Play
         NeighbourAI ai = body.AddComponent<NeighbourAI>();
         ai.patrolWayPoints = new Transform[0];
         ai.isAlwaysFollowAfterTracking = true;
+        if (armedPatrol)
+        {
+            ai.hasWeapon = true;
+            ai.patrolWayPoints = new[] { Make("Waypoint1", body.transform.position), Make("Waypoint2", body.transform.position + new Vector3(0, 0, 10)) };
+        }
         ai.isLevelFailWhenCaught = failWhenCaught;
         foreach (string fist in new[] { "NeighbourFist", "PlayerFist" })
         {
@@ -359,6 +364,8 @@ public class GameplayTests : Play
         }
         // It takes its pose first, then the player comes within range.
         Lines("wait 1.6");
+        if (armedPatrol)
+            return ai;
         body.transform.position = Obj("Player").transform.position + new Vector3(2, 0, 0);
         return ai;
     }
@@ -384,6 +391,26 @@ public class GameplayTests : Play
         Lines("wait 1.2");
         Assert.Equal("1 / 1", Get<Text>("Targets").text);
         Assert.True(Active("CompletePanel"));
+    }
+
+    static Transform Make(string name, Vector3 position)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.position = position;
+        return go.transform;
+    }
+
+    [Fact]
+    public void ArmedNeighbourPatrolsThenSwingsFromFurther()
+    {
+        StartLevel(7);
+        NeighbourAI ai = Neighbour(false, true);
+        Assert.True(ai.isPatrolling);
+        Assert.InRange(Obj("Neighbour").transform.position.z, -4.9f, 5f);
+        Obj("Neighbour").transform.position = Obj("Player").transform.position + new Vector3(2.2f, 0, 0);
+        Lines("wait 3.1");
+        Assert.True(ai.isReached);
+        Assert.Matches("^(sword|kicking)0[12]$", Get<Animation>("Neighbour").lastPlayed);
     }
 
     [Fact]

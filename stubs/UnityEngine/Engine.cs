@@ -150,15 +150,15 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The behaviours of an object and of its children that are active themselves.</summary>
         static void Behaviours(GameObject go, List<Behaviour> list)
         {
-            if (!go.activeSelf)
-                return;
             foreach (Component c in go.components)
                 if (c is Behaviour)
                     list.Add((Behaviour)c);
             foreach (Transform child in go.transform)
-                Behaviours(child.gameObject, list);
+                if (child.gameObject.activeSelf)
+                    Behaviours(child.gameObject, list);
         }
 
         /// <summary>Awake on first activation, OnEnable, and Start before the next Update.</summary>
