@@ -278,6 +278,7 @@ namespace UnityEngine
         {
             if (!Touch(zone, other, "OnTriggerEnter"))
                 return false;
+            contacts.RemoveAll(p => p[0] == zone && p[1] == other);
             contacts.Add(new[] { zone, other });
             return true;
         }
