@@ -163,15 +163,12 @@ public class GameplayTests : Play
         Assert.Equal("HammerAnimator", Get<Animator>("Player").runtimeAnimatorController.name);
         Assert.False(Get<ControllerHandler>("Player").enabled);
         Assert.False(Get<CameraController>("MainCamera").enabled);
-        for (int hit = 0; hit < 3; hit++)
-            Lines("click HammerHit");
+        Press("HammerHit", 3);
         Assert.True(Active("Section1") && !Active("Section2"));
         Assert.Equal(0.2f, Get<Image>("FenceProgress").fillAmount);
-        for (int hit = 0; hit < 9; hit++)
-            Lines("click HammerHit");
+        Press("HammerHit", 9);
         Assert.True(Active("Section4") && !Active("Section5") && !Active("CompletePanel"));
-        for (int hit = 0; hit < 3; hit++)
-            Lines("click HammerHit");
+        Press("HammerHit", 3);
         Assert.True(Active("CompleteFence") && !Active("FenceInProgress"));
         Assert.True(Active("CompletePanel"));
     }
@@ -182,16 +179,13 @@ public class GameplayTests : Play
         StartLevel(8);
         Lines("enter Wood1", "enter Wood2", "enter Rock", "click Craft", "enter DestinTree1");
         Assert.Equal("AxeAnimator", Get<Animator>("Player").runtimeAnimatorController.name);
-        for (int hit = 0; hit < 9; hit++)
-            Lines("click AxeHit");
+        Press("AxeHit", 9);
         Assert.Equal(0.6f, Get<Image>("WorkProgress").fillAmount);
-        for (int hit = 0; hit < 6; hit++)
-            Lines("click AxeHit");
+        Press("AxeHit", 6);
         Assert.True(Active("Logs2") && Active("DestinTree2") && !Active("AxeHit") && !Active("Tree1"));
         Assert.True(Get<ControllerHandler>("Player").enabled);
         Lines("enter DestinTree2");
-        for (int hit = 0; hit < 15; hit++)
-            Lines("click AxeHit");
+        Press("AxeHit", 15);
         Assert.True(Active("Logs1") && !Active("Tree2"));
         Assert.True(Active("CompletePanel"));
     }

@@ -29,6 +29,12 @@ public abstract class Play : IDisposable
             host.Run(line);
     }
 
+    protected void Press(string button, int times)
+    {
+        for (int i = 0; i < times; i++)
+            host.Run("click " + button);
+    }
+
     /// <summary>The active object of that name, else any.</summary>
     protected static GameObject Obj(string name)
     {
