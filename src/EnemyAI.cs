@@ -162,7 +162,8 @@ public class EnemyAI : MonoBehaviour
                 }
             }
 
-            Run();
+            if (!animation_.isPlaying)
+                Run();
         }
         else
         {
@@ -302,13 +303,15 @@ public class EnemyAI : MonoBehaviour
     }
 
     /// <summary>
-    /// Colliders are disabled first so the dying body stops triggering hits while the event and
-    /// clips run.
+    /// Colliders are disabled and the damage stopped first so the dying body stops hurting while
+    /// the event and clips run.
     /// </summary>
     void Death()
     {
         DebugLog("Death ()");
         colliders.SetActive(false);
+        if (attackCo != null)
+            StopCoroutine(attackCo);
 
         if (OnAnimalDeath != null)
         {

@@ -220,12 +220,15 @@ public class Gameplay_Script_Handler : MonoBehaviour
 
 	public void ApplyHeavyRain()
 	{
-		// Inside the cave both open-air rain effects stay off, but the heavy-rain state is still
-		// recorded so leaving the cave turns the heavy rain back on.
+		// Inside the cave both open-air rain effects stay off and the cave's heavy rain replaces
+		// its normal rain; the heavy-rain state is recorded so leaving the cave turns the heavy
+		// rain back on.
 		if (isInCave) 
 		{
 			rainHeavy.SetActive (false);
 			rainNormal.SetActive (false);
+			rainHeavyFromCave.SetActive (true);
+			rainNormalFromCave.SetActive (false);
 		} 
 		else 
 		{
@@ -1206,9 +1209,9 @@ public class Gameplay_Script_Handler : MonoBehaviour
 				unlockedLevel_Prefs = PlayerPrefs.GetInt("unlockLevel",1);
 			}
 
-			// Once the unlocked count reaches the array length, the fourth child of the complete
-			// panel is hidden, so no further level is offered from this panel.
-			if(unlockedLevel_Prefs >= totalLevels.Length)
+			// After the last level the fourth child of the complete panel is hidden, so no further
+			// level is offered from this panel.
+			if(selectedLevel_Prefs >= totalLevels.Length - 1)
 			{
 				level_complete.transform.GetChild(3).gameObject.SetActive(false);
 			}
@@ -1281,14 +1284,14 @@ public class Gameplay_Script_Handler : MonoBehaviour
 	}
 	private void loadNextLevel(int levelNumber)
 	{
-		// LoadLevel does not return early, so the array access below still runs after the scene
-		// load is requested.
+		// Past the last level the menu is loaded instead of a level.
 		if (levelNumber == 11) 
 		{
 			Application.LoadLevel ("Main_Menu");
+			return;
 		}
-		// The index must be less than totalLevels.Length; Awake only calls this when the level is
-		// at most the length, so the array needs one more slot than the highest level number.
+		// The index must be less than totalLevels.Length, so the array needs one more slot than
+		// the highest level number.
 		totalLevels [levelNumber].SetActive (true);
 	}
 

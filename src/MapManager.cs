@@ -50,7 +50,7 @@ public class MapManager : MonoBehaviour {
         {
             if (mapObjs[i].Owner == o)
             {
-                UnityEngine.Object.Destroy(mapObjs[i].mapIcon);
+                UnityEngine.Object.Destroy(mapObjs[i].mapIcon.gameObject);
             }
             else
             {

@@ -103,8 +103,8 @@ public class NeighbourAI : MonoBehaviour
 			}	
 		}
 
-		// Assumes player was found; with no tagged Player in the scene this dereferences null.
-		if (isAlwaysTracking)
+		// Without a tagged Player yet, Update starts the chase once it finds one.
+		if (isAlwaysTracking && player != null)
 		{
 			patrolSpeed = 2f;
 			ani.CrossFade ("run");
@@ -231,7 +231,7 @@ public class NeighbourAI : MonoBehaviour
 		// the agent.
 		if (isReached)
 		{
-			if (!isAlwaysTracking && Vector3.Distance (player.transform.position, transform.position) > nav.stoppingDistance + 0.1f)
+			if (!isAlwaysTracking && Vector3.Distance (player.transform.position, transform.position) > rangeDistance)
 			{
 				isStartTracking = false;
 				isReached = false;
@@ -248,7 +248,7 @@ public class NeighbourAI : MonoBehaviour
 
 				InitAgent ();
 			}
-			else if (Vector3.Distance (player.transform.position, transform.position) > rangeDistance)
+			else if (Vector3.Distance (player.transform.position, transform.position) > nav.stoppingDistance + 0.1f)
 			{
 				isReached = false;
 			}
@@ -261,9 +261,8 @@ public class NeighbourAI : MonoBehaviour
 
 		nav.destination = player.transform.position;
 
-		// The 0.1 margin keeps the neighbour from flipping between chase and patrol at exactly the
-		// stopping distance.
-		if (!isAlwaysTracking && Vector3.Distance (player.transform.position, transform.position) > nav.stoppingDistance + 0.1f)
+		// The chase goes on while the player stays within rangeDistance.
+		if (!isAlwaysTracking && Vector3.Distance (player.transform.position, transform.position) > rangeDistance)
 		{
 			isStartTracking = false;
 			isReached = false;
@@ -362,6 +361,15 @@ public class NeighbourAI : MonoBehaviour
 	
 	void InitAgent()
 	{
+		// With no waypoints there is nothing to patrol: the neighbour stops where it is.
+		if (patrolWayPoints.Length == 0)
+		{
+			isPatrolling = false;
+			nav.enabled = false;
+			reg.isKinematic = true;
+			ani.CrossFade ("idle");
+			return;
+		}
 		nav.speed = patrolSpeed;
 		SetNextTarget();	
 		WalkOrRun (false);
@@ -404,7 +412,7 @@ public class NeighbourAI : MonoBehaviour
 			// animation is playing.
 			if (contact.thisCollider.tag == "Weapon" && collision.transform.tag == "Player")
 			{
-				if (ani.IsPlaying ("punch01") || ani.IsPlaying ("punch02") || ani.IsPlaying ("kicking01") || ani.IsPlaying ("kicking02") || ani.IsPlaying ("sword01") || ani.IsPlaying ("sword02"))
+				if (ani.IsPlaying ("punch") || ani.IsPlaying ("kick") || ani.IsPlaying ("kicking01") || ani.IsPlaying ("kicking02") || ani.IsPlaying ("sword01") || ani.IsPlaying ("sword02"))
 				{
 					isAlwaysTracking = true;
 					break;

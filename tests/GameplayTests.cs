@@ -295,12 +295,16 @@ public class GameplayTests : Play
             Assert.Equal("run", Get<Animation>("Lion").lastPlayed);
             Lines("wait 4");
             Assert.Equal(2, attacks);
+            // Back within reach, then killed: the damage stops with it.
+            Obj("Player").transform.position = Obj("Lion").transform.position;
+            Lines("wait 0.02");
             lion.ChangeState(EnemyAI.State.hit);
             Assert.Equal("hit", Get<Animation>("Lion").lastPlayed);
             lion.ChangeState(EnemyAI.State.death);
             Assert.Equal("death", Get<Animation>("Lion").lastPlayed);
             Assert.Equal(Obj("Pivot").transform, fell);
             Lines("wait 5.1");
+            Assert.Equal(2, attacks);
             Assert.False(Active("LionRoot"));
         }
         finally
@@ -341,7 +345,6 @@ public class GameplayTests : Play
         body.transform.position = Obj("Player").transform.position + new Vector3(20, 0, 0);
         NeighbourAI ai = body.AddComponent<NeighbourAI>();
         ai.patrolWayPoints = new Transform[0];
-        ai.isAlwaysFollowAfterTracking = true;
         if (armedPatrol)
         {
             ai.hasWeapon = true;
@@ -371,6 +374,17 @@ public class GameplayTests : Play
         NeighbourAI ai = Neighbour(false);
         Lines("wait 0.1");
         Assert.True(ai.isStartTracking);
+        Lines("wait 1");
+        Assert.True(ai.isReached);
+        // The player steps back within range: the chase goes on; out of range: it stops and stands.
+        Obj("Player").transform.position += new Vector3(-1.5f, 0, 0);
+        Lines("wait 0.1");
+        Assert.True(ai.isStartTracking && !ai.isReached);
+        Obj("Player").transform.position += new Vector3(0, 0, 10);
+        Lines("wait 0.1");
+        Assert.False(ai.isStartTracking || ai.isPatrolling);
+        Assert.Equal("idle", Get<Animation>("Neighbour").lastPlayed);
+        Obj("Neighbour").transform.position = Obj("Player").transform.position + new Vector3(2, 0, 0);
         Lines("wait 1");
         Assert.True(ai.isReached);
         Lines("wait 3");

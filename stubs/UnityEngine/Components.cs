@@ -73,6 +73,7 @@ namespace UnityEngine
 
         public void CrossFade(string animation) { lastPlayed = animation; }
         public bool IsPlaying(string name) { return lastPlayed == name; }
+        public bool isPlaying { get { return lastPlayed != null; } }
     }
 
     public class Animator : Behaviour
