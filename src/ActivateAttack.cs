@@ -17,8 +17,8 @@ public class ActivateAttack : MonoBehaviour
             if (ActivateAttack.OnAttackTarget != null)
                 ActivateAttack.OnAttackTarget(parent_, other.transform);
             // Set directly, so this enemy attacks even with no event subscribers.
-            enemyAI.GetComponent<EnemyAI>().currentState = EnemyAI.State.attack;
-            enemyAI.GetComponent<EnemyAI>().target = other.transform;
+            enemyAI.currentState = EnemyAI.State.attack;
+            enemyAI.target = other.transform;
             this.gameObject.SetActive(false);
 
         }

@@ -338,7 +338,7 @@ public class EnemyAI : MonoBehaviour
         {
             // Without a death clip, the body is swapped for deadReplacement posed to match, then
             // the original is hidden and its parent destroyed.
-            dead = Instantiate(deadReplacement, transform.position, transform.rotation) as Transform;
+            dead = Instantiate(deadReplacement, transform.position, transform.rotation);
             CopyTransformsRecurse(transform, dead);
             dead.gameObject.SetActive(true);
 

@@ -838,23 +838,23 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		// section and completes the level. Hits past fifteen only replay the animation.
 		if (hammerHitCounter == 3)
 		{
-			MakeFenceScriptObj.GetComponent<MakeFence> ().ShowFence1 ();
+			MakeFenceScriptObj.ShowFence1 ();
 		}
 		if (hammerHitCounter == 6)
 		{
-			MakeFenceScriptObj.GetComponent<MakeFence> ().ShowFence2 ();
+			MakeFenceScriptObj.ShowFence2 ();
 		}
 		if (hammerHitCounter == 9)
 		{
-			MakeFenceScriptObj.GetComponent<MakeFence> ().ShowFence3 ();
+			MakeFenceScriptObj.ShowFence3 ();
 		}
 		if (hammerHitCounter == 12)
 		{
-			MakeFenceScriptObj.GetComponent<MakeFence> ().ShowFence4 ();
+			MakeFenceScriptObj.ShowFence4 ();
 		}
 		if (hammerHitCounter == 15)
 		{
-			MakeFenceScriptObj.GetComponent<MakeFence> ().ShowFence5 ();	
+			MakeFenceScriptObj.ShowFence5 ();	
 			level_complete_dailoug ();
 		}
 			StartCoroutine(ScheduleHitAnimationFalse());
@@ -1023,7 +1023,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		workProgress.SetActive (false);
 		// A Unity Image clamps fillAmount to 0..1, so adding 0.25 to a 0.4 bar gives 0.65, and the
 		// bar can never go past full.
-		HealthBar.GetComponent<Image> ().fillAmount += 0.25f;
+		HealthBar.fillAmount += 0.25f;
 		yield return new WaitForSeconds (5.0f);
 		level_complete_dailoug ();
 	}

@@ -33,7 +33,7 @@ public class MapManager : MonoBehaviour {
     public static void RegisterMapObject(GameObject o, UnityEngine.UI.Image i)
     {
         // Each registration makes its own icon copy, so the template passed in is never moved.
-        UnityEngine.UI.Image icon = UnityEngine.Object.Instantiate(i) as UnityEngine.UI.Image;
+        UnityEngine.UI.Image icon = UnityEngine.Object.Instantiate(i);
         mapObjs.Add(new Map() 
         {
             Owner = o,
