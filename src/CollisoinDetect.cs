@@ -122,21 +122,18 @@ public class CollisoinDetect : MonoBehaviour
     {
         Text description = Gameplay_Script_Handler._instance.description;
         Gameplay_Script_Handler._instance.descBg.SetActive(true);
-        string descriptionStr = "I am feeling cold, I need to burn some fire, Lets collect items !";
         description.gameObject.SetActive(true);
-        description.text = descriptionStr;
+        description.text = "I am feeling cold, I need to burn some fire, Lets collect items !";
         yield return new WaitForSeconds(3);
         description.gameObject.SetActive(false);
 
         description.gameObject.SetActive(true);
-        descriptionStr = "I need to find resources such as wood and rock !";
-        description.text = descriptionStr;
+        description.text = "I need to find resources such as wood and rock !";
         yield return new WaitForSeconds(3);
         description.gameObject.SetActive(false);
 
         description.gameObject.SetActive(true);
-        descriptionStr = "These can be found nearby the cave i hope !";
-        description.text = descriptionStr;
+        description.text = "These can be found nearby the cave i hope !";
         yield return new WaitForSeconds(3);
         description.gameObject.SetActive(false);
 

@@ -66,9 +66,6 @@ public class MapManager : MonoBehaviour {
     {
         foreach (Map map in mapObjs)
         {
-            // These two vectors are unused; only temp drives the placement.
-            Vector2 mapObjPos = new Vector2(map.Owner.transform.position.x, map.Owner.transform.position.y);
-            Vector2 playerIconPos = new Vector2(playerPos.position.x, playerPos.position.y);
             Vector3 temp = mapCamera.WorldToViewportPoint(map.Owner.transform.position);
             map.mapIcon.transform.SetParent(transform);
 
