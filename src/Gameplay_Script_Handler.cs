@@ -85,7 +85,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 	public GameObject rainNormalFromCave;
 	public GameObject rainHeavyFromCave;
 	bool isRainingHeavy;
-	bool isRaininNormal;
+	bool isRainingNormal;
 	public bool isInCave;
 
 	public GameObject BearObjLevel4;
@@ -237,7 +237,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		}
 		RenderSettings.skybox = cloudySkyMat;
 		isRainingHeavy = true;
-		isRaininNormal = false;
+		isRainingNormal = false;
 		SoundManager_Script._instance.rainAndThunderSound ();
 		MainLight.intensity = 0.35f;
 
@@ -248,7 +248,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		rainHeavy.SetActive (false);
 		RenderSettings.skybox = cloudySkyMat;
 		isRainingHeavy = false;
-		isRaininNormal = true;
+		isRainingNormal = true;
 		SoundManager_Script._instance.rainAndThunderSound ();
 		MainLight.intensity = 0.35f;
 	}
@@ -258,7 +258,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		rainNormal.SetActive (false);
 		RenderSettings.skybox = cloudySkyMat;
 		isRainingHeavy = false;
-		isRaininNormal = false;
+		isRainingNormal = false;
 		MainLight.intensity = 0.35f;
 	}
 	public void ApplyNormal()
@@ -267,7 +267,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 		rainNormal.SetActive (false);
 		RenderSettings.skybox = NormalSkyMat;
 		isRainingHeavy = false;
-		isRaininNormal = false;
+		isRainingNormal = false;
 	}
 	public void toggleIsInCaveAndUpdate()
 	{
@@ -278,7 +278,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			if (isRainingHeavy) {
 				rainHeavyFromCave.SetActive (true);
 				rainHeavy.SetActive (false);
-			} else if (isRaininNormal) {
+			} else if (isRainingNormal) {
 				rainNormalFromCave.SetActive (true);
 				rainNormal.SetActive (false);
 			}
@@ -288,7 +288,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
 			if (isRainingHeavy) {
 				rainHeavyFromCave.SetActive (false);
 				rainHeavy.SetActive (true);
-			} else if (isRaininNormal) {
+			} else if (isRainingNormal) {
 				rainNormalFromCave.SetActive (false);
 				rainNormal.SetActive (true);
 			}

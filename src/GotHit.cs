@@ -10,15 +10,15 @@ public class GotHit : MonoBehaviour {
     public float amount;
     public GameObject NeghbourScript;
 
-    private bool stay, Neigbhour;
+    private bool stay, neighbourHitDelay;
 
     public bool isPlayer;
 
     void OnTriggerEnter(Collider other){
 		if(other.gameObject.CompareTag("Neighbour") && isPlayer){
-			// Neigbhour blocks repeat hits for 0.5 s, so a collider overlapping over several
+			// neighbourHitDelay blocks repeat hits for 0.5 s, so a collider overlapping over several
 			// frames counts once.
-			if(!Neigbhour && !other.gameObject.GetComponent<NeighbourAI> ().isDied){
+			if(!neighbourHitDelay && !other.gameObject.GetComponent<NeighbourAI> ().isDied){
 				// Damage to the neighbour is the amount tripled and truncated to int, e.g. 7.5
 				// gives 22.
 				other.gameObject.GetComponent<NeighbourAI> ().gotHit ((int)(amount * 3f), true);
@@ -59,9 +59,9 @@ public class GotHit : MonoBehaviour {
     }
 
 	IEnumerator Delay_Neighbour(){
-		Neigbhour = true;
+		neighbourHitDelay = true;
 		yield return new WaitForSeconds(0.5f);
 
-		Neigbhour = false;
+		neighbourHitDelay = false;
 	}
 }

@@ -28,7 +28,7 @@ public class Menus_Script_Handler : MonoBehaviour,IGSSInAppPurchases {
 
     public GameObject[] level;
     public int playerPrefUnlockValue;
-    Color aplhaValue;
+    Color alphaValue;
     Image img;
 
     public bool inLevelSelection;

@@ -35,7 +35,7 @@ public class NeighbourAI : MonoBehaviour
 
 	private NavMeshAgent nav;
 	private Animation ani;
-	private Rigidbody reg;
+	private Rigidbody rigidBody;
 
 	private float chaseTimer;
 	private float waitAtTargetTimer;
@@ -54,7 +54,7 @@ public class NeighbourAI : MonoBehaviour
 	{
 		nav = GetComponent<NavMeshAgent>();		
 		ani = GetComponent<Animation>();
-		reg = GetComponent<Rigidbody>();
+		rigidBody = GetComponent<Rigidbody>();
 		totalHealth = currentHealth;
 
 		// Patrolling needs at least two waypoints; with zero or one the agent stays kinematic and
@@ -68,8 +68,8 @@ public class NeighbourAI : MonoBehaviour
 		} 
 		else
 		{
-			reg.isKinematic = true;
-			StartCoroutine(generatingGeneralRandomTime (Random.Range(0f, 1.5f)));
+			rigidBody.isKinematic = true;
+			StartCoroutine(playPoseAfterDelay (Random.Range(0f, 1.5f)));
 		}
 
 		// Attack interval is fixed once per neighbour; with hitDelayTime 2 it falls between 2 and
@@ -113,7 +113,7 @@ public class NeighbourAI : MonoBehaviour
 		}
 	}
 
-	IEnumerator generatingGeneralRandomTime(float sec)
+	IEnumerator playPoseAfterDelay(float sec)
 	{
 		ani.CrossFade("idle");
 		yield return new WaitForSeconds (sec);
@@ -257,7 +257,7 @@ public class NeighbourAI : MonoBehaviour
 		}
 
 		nav.enabled = true;
-		reg.isKinematic = false;
+		rigidBody.isKinematic = false;
 
 		nav.destination = player.transform.position;
 
@@ -306,7 +306,7 @@ public class NeighbourAI : MonoBehaviour
 			isReached = true;
 			ani.CrossFade ("idle");
 			nav.enabled = false;
-			reg.isKinematic = true;
+			rigidBody.isKinematic = true;
 		}
 	}
 
@@ -322,7 +322,7 @@ public class NeighbourAI : MonoBehaviour
 
 		if (nav.remainingDistance > nav.stoppingDistance)
 		{
-			reg.isKinematic = false;
+			rigidBody.isKinematic = false;
 			if (!ani.IsPlaying("run") && !ani.IsPlaying("walking"))
 			{
 				WalkOrRun(false);
@@ -334,7 +334,7 @@ public class NeighbourAI : MonoBehaviour
 		{
 			ani.CrossFade("idle");
 			nav.enabled = false;
-			reg.isKinematic = true;
+			rigidBody.isKinematic = true;
 		}
 		
 		// With delay enabled, the neighbour idles atTargetWaitTime seconds at each waypoint before
@@ -366,7 +366,7 @@ public class NeighbourAI : MonoBehaviour
 		{
 			isPatrolling = false;
 			nav.enabled = false;
-			reg.isKinematic = true;
+			rigidBody.isKinematic = true;
 			ani.CrossFade ("idle");
 			return;
 		}
@@ -388,7 +388,7 @@ public class NeighbourAI : MonoBehaviour
 	void WalkOrRun(bool isRun)
 	{
 		nav.enabled = true;
-		reg.isKinematic = false;
+		rigidBody.isKinematic = false;
 		
 		if (isRun)
 		{
@@ -462,7 +462,7 @@ public class NeighbourAI : MonoBehaviour
 		}
 	}
 
-	void showDeathAnimation(bool pIsLegHit)
+	void showDeathAnimation(bool pIsDefend)
 	{
 		ani.CrossFade ("death");
 
@@ -477,8 +477,8 @@ public class NeighbourAI : MonoBehaviour
 	{
 		yield return new WaitForSeconds (1.2f);
 
-		reg.useGravity = false;
-		reg.isKinematic = true;
+		rigidBody.useGravity = false;
+		rigidBody.isKinematic = true;
 		GetComponent<BoxCollider> ().enabled = false;
 		gameObject.transform.parent.GetComponent<LevelHandler> ().TargetDied ();
 		nav.enabled = false;
